@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class GoldShop : BaseMenuState 
 {
-	public GoldItem[] 	items;
+	public ShopItem[] 	items;
 	public Rect 		startRect;
 	public string		shopID;
 	public bool 		saveGold;
