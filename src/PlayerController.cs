@@ -104,11 +104,11 @@ public class PlayerController : MonoBehaviour
 			Rect gameOverScreenRect = GUIHelper.screenRect(.2f, .1f, .6f, .6f);
 			if(Fires > 10)
 			{
+				// More than 10 fires missed loses the run: the game-over texture is drawn below
+				// instead of "LEVEL COMPLETE!".
+				Win = false;
 			}
 
-			// Win is cleared before it is read below, so the "LEVEL COMPLETE!" branch never runs
-			// and the game-over texture is always drawn.
-			Win = false;
 			// Process score
 			if(Score > HighScore)
 			{
