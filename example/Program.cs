@@ -4,7 +4,7 @@ using System.Reflection;
 using UnityEngine;
 
 /// <summary>
-/// The start: does the engine's part for the game. It loads scene 0, then reads the player's commands from
+/// The start: does the engine's part for the game. It loads scene 0 and runs its first frame, then reads the player's commands from
 /// standard input, one a line (tap X Y, key NAME, wait S, send OBJECT METHOD [OTHER], list [TEXT], show OBJECT),
 /// and prints what the GUI drew where that changed. Arguments WIDTH HEIGHT set the screen.
 /// </summary>
@@ -25,10 +25,9 @@ public static class Program
 		};
 		Engine.LoadLevel(0);
 		List<string> shown = new List<string>();
-		string line;
-		while(!Engine.quitting && (line = Console.ReadLine()) != null)
+		string[] words = { "wait", "0.02" };
+		do
 		{
-			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if(words.Length == 0)
 				continue;
 			try
@@ -47,6 +46,7 @@ public static class Program
 					Console.WriteLine("  " + drawn);
 			}
 		}
+		while(!Engine.quitting && (words = Console.ReadLine()?.Split(' ', StringSplitOptions.RemoveEmptyEntries)) != null);
 		if(!Engine.quitting)
 			Application.Quit();
 		Console.WriteLine("quit");
