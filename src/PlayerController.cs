@@ -168,7 +168,7 @@ public class PlayerController : MonoBehaviour
 	}
 	private void Update()
 	{
-		if(Input.GetKey(KeyCode.Space))
+		if(Input.GetKeyDown(KeyCode.Space))
 		{
 			Jump();
 		}
@@ -213,9 +213,9 @@ public class PlayerController : MonoBehaviour
 		{
 			return;
 		}
-		// Any touch counts every frame it is held, so a held finger keeps firing while
-		// GetMouseButtonDown fires only on the press frame.
-		if(Input.GetMouseButtonDown(0) || Input.touchCount > 0)
+		// A touch counts only on the frame it begins, as GetMouseButtonDown does for the mouse,
+		// so each tap gives one shot.
+		if(Input.GetMouseButtonDown(0) || (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began))
 		{
 			if(!GameOver)
 			{
