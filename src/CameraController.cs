@@ -21,7 +21,7 @@ public class CameraController : MonoBehaviour {
 	void Update () {
 	
 		// Scrolls right at 7 units per second, independent of frame rate, while the game runs.
-		if(!player.GameOver==true)
+		if(!player.GameOver)
 		{
 			transform.Translate(new Vector3(7*Time.deltaTime,0,0));
 			
