@@ -29,8 +29,8 @@ public class PlayerController : MonoBehaviour
 	private int HighScore;
 	private Color StartingColor;
 	private bool Started;
-	private float BoatPosZ;
-	private Vector3 mousePos;
+	private float HitPosZ;
+	private Vector3 hitPos;
 
 	// Use this for initialization
 	private void Awake() 
@@ -64,14 +64,12 @@ public class PlayerController : MonoBehaviour
 	}
 	private void Start ()
 	{
-		StartingColor = new Color();
 		// Kept before OnGUI turns the score text black on the end screen.
 		StartingColor = this.ScoreStyle.normal.textColor;
 
 		GameOver = false;
 		Win = false;
-		// -1 is Unity's SleepTimeout.NeverSleep, so the screen stays on during play.
-		Screen.sleepTimeout = -1; 
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		Started = false;
 		Score = 0;
 		// With no saved key the best score starts at 0.
@@ -101,7 +99,6 @@ public class PlayerController : MonoBehaviour
 		}
 		if(GameOver)
 		{
-			Rect gameOverScreenRect = GUIHelper.screenRect(.2f, .1f, .6f, .6f);
 			if(Fires > 10)
 			{
 				// More than 10 fires missed loses the run: the game-over texture is drawn below
@@ -233,8 +230,8 @@ public class PlayerController : MonoBehaviour
 				RaycastHit hit = new RaycastHit();
 				if(Physics.Raycast(ray, out hit, 9000))
 				{
-					mousePos = hit.point;
-					BoatPosZ = mousePos.z;
+					hitPos = hit.point;
+					HitPosZ = hitPos.z;
 					// The target is pinned at z = 5 so the cannon aims in a fixed plane whatever
 					// depth the ray hit.
 					Target.transform.position = new Vector3(hit.point.x, hit.point.y, 5f);
