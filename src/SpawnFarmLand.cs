@@ -36,7 +36,7 @@ public class SpawnFarmLand : MonoBehaviour {
 			// Gives 0 to 13; 0 falls through to the fallback windmill.
 			int rnd = (int)(Random.value * 14);
 			int rndTree = Random.Range(1, 3);
-			float zDistance = 12f;
+			float xDistance = 12f;
 			float z = 5f;
 			if(rnd == lastRoll)
 			{
@@ -47,94 +47,94 @@ public class SpawnFarmLand : MonoBehaviour {
 			lastRoll = rnd;
 			if(x == 0) // First House
 			{
-				Instantiate(Windmill, new Vector3(x * zDistance, y, z), Windmill.transform.rotation);
-				Instantiate(ToonTree, new Vector3((x * zDistance) - 4f, 19.45f, 1.3f), ToonTree.transform.rotation);
+				Instantiate(Windmill, new Vector3(x * xDistance, y, z), Windmill.transform.rotation);
+				Instantiate(ToonTree, new Vector3((x * xDistance) - 4f, 19.45f, 1.3f), ToonTree.transform.rotation);
 
 			}
 			else if(x == 99) // finish
 			{
-				Instantiate(finish, new Vector3(x * zDistance, y - .8f, -1.6f), finish.transform.rotation);
+				Instantiate(finish, new Vector3(x * xDistance, y - .8f, -1.6f), finish.transform.rotation);
 			}
 			else if(rnd == 1 || x > 85) // blue house with yellow roof
 			{
-				Instantiate(House1, new Vector3(x * zDistance, y, z), House1.transform.rotation);
-				Instantiate(ToonTree, new Vector3((x * zDistance) - 4f, 19.45f, 1.3f), ToonTree.transform.rotation);
+				Instantiate(House1, new Vector3(x * xDistance, y, z), House1.transform.rotation);
+				Instantiate(ToonTree, new Vector3((x * xDistance) - 4f, 19.45f, 1.3f), ToonTree.transform.rotation);
 			}
 			else if(rnd == 2 && x > 1)
 			{
-				Instantiate(House3, new Vector3(x * zDistance, y, z), House3.transform.rotation);
-				Instantiate(ToonTree, new Vector3((x * zDistance) - 4f, 19.45f, 1.3f), ToonTree.transform.rotation);
+				Instantiate(House3, new Vector3(x * xDistance, y, z), House3.transform.rotation);
+				Instantiate(ToonTree, new Vector3((x * xDistance) - 4f, 19.45f, 1.3f), ToonTree.transform.rotation);
 			}
 			else if(rnd == 3 && x > 1)
 			{
-				Instantiate(House2, new Vector3(x * zDistance, y, z), House2.transform.rotation);
-				Instantiate(ToonTree, new Vector3((x * zDistance) - 4f, 19.45f, 1.3f), ToonTree.transform.rotation);
+				Instantiate(House2, new Vector3(x * xDistance, y, z), House2.transform.rotation);
+				Instantiate(ToonTree, new Vector3((x * xDistance) - 4f, 19.45f, 1.3f), ToonTree.transform.rotation);
 			}
 			else if(rnd == 4 && x > 1)
 			{
-				Instantiate(House3, new Vector3(x * zDistance, y, z), House3.transform.rotation);
+				Instantiate(House3, new Vector3(x * xDistance, y, z), House3.transform.rotation);
 			}
 			else if(rnd == 5 && x > 1)
 			{
-				Instantiate(Circus, new Vector3(x * zDistance, y, z + 5), Circus.transform.rotation);
+				Instantiate(Circus, new Vector3(x * xDistance, y, z + 5), Circus.transform.rotation);
 			}
 			else if(rnd == 6 && x > 1)
 			{
-				Instantiate(Field, new Vector3(x * zDistance, y, z), Field.transform.rotation);
-				Instantiate(ToonTree, new Vector3((x * zDistance) - 4f, 19.45f, 1.3f), ToonTree.transform.rotation);
+				Instantiate(Field, new Vector3(x * xDistance, y, z), Field.transform.rotation);
+				Instantiate(ToonTree, new Vector3((x * xDistance) - 4f, 19.45f, 1.3f), ToonTree.transform.rotation);
 			}
 			else if(rnd == 7 && x > 1)
 			{
-				Instantiate(House4, new Vector3(x * zDistance, y, z), House4.transform.rotation);
-				Instantiate(Taxi, new Vector3(x * zDistance, 19.45f, -1.3f), PoliceCar.transform.rotation);
+				Instantiate(House4, new Vector3(x * xDistance, y, z), House4.transform.rotation);
+				Instantiate(Taxi, new Vector3(x * xDistance, 19.45f, -1.3f), PoliceCar.transform.rotation);
 			}
 			else if(rnd == 8 && x > 1)
 			{
-				Instantiate(House2, new Vector3(x * zDistance, y, z), House2.transform.rotation);
-				Instantiate(FireHydrant, new Vector3(x * zDistance, 20.28f, 0), FireHydrant.transform.rotation);
+				Instantiate(House2, new Vector3(x * xDistance, y, z), House2.transform.rotation);
+				Instantiate(FireHydrant, new Vector3(x * xDistance, 20.28f, 0), FireHydrant.transform.rotation);
 			}
 			else if(rnd == 9 && x > 1)
 			{
-				Instantiate(Pond, new Vector3(x * zDistance, y, z), Pond.transform.rotation);
-				Instantiate(Car1, new Vector3(x * zDistance, 19.45f, -1.3f), Car1.transform.rotation);
+				Instantiate(Pond, new Vector3(x * xDistance, y, z), Pond.transform.rotation);
+				Instantiate(Car1, new Vector3(x * xDistance, 19.45f, -1.3f), Car1.transform.rotation);
 			}
 			else if(rnd == 10 && x > 1)
 			{
-				Instantiate(House1, new Vector3(x * zDistance, y, z), House1.transform.rotation);
+				Instantiate(House1, new Vector3(x * xDistance, y, z), House1.transform.rotation);
 			}
 			else if(rnd == 11 && x > 1)
 			{
-				Instantiate(House2, new Vector3(x * zDistance, y, z), House2.transform.rotation);
-				Instantiate(FireHydrant, new Vector3(x * zDistance, 20.28f, 0), FireHydrant.transform.rotation);
+				Instantiate(House2, new Vector3(x * xDistance, y, z), House2.transform.rotation);
+				Instantiate(FireHydrant, new Vector3(x * xDistance, 20.28f, 0), FireHydrant.transform.rotation);
 			}
 			else if(rnd == 12 && x > 1)
 			{
-				Instantiate(Field, new Vector3(x * zDistance, y, z), Field.transform.rotation);
+				Instantiate(Field, new Vector3(x * xDistance, y, z), Field.transform.rotation);
 			}
 			else if(rnd == 13 && x > 1)
 			{
-				Instantiate(Field, new Vector3(x * zDistance, y, z), Field.transform.rotation);
-				Instantiate(Car1, new Vector3(x * zDistance, 19.45f, -1.3f), Car1.transform.rotation);
+				Instantiate(Field, new Vector3(x * xDistance, y, z), Field.transform.rotation);
+				Instantiate(Car1, new Vector3(x * xDistance, 19.45f, -1.3f), Car1.transform.rotation);
 			}
 			else // just in case
 			{
-				Instantiate(Windmill, new Vector3(x * zDistance, y, z), Windmill.transform.rotation);
-				Instantiate(FireHydrant, new Vector3(x * zDistance, 20.28f, 0), FireHydrant.transform.rotation);
+				Instantiate(Windmill, new Vector3(x * xDistance, y, z), Windmill.transform.rotation);
+				Instantiate(FireHydrant, new Vector3(x * xDistance, 20.28f, 0), FireHydrant.transform.rotation);
 			}
 			// Only rolls 11 to 13 add a log, fewer than in the airport level.
 			if(rnd > 10 && x > 1)
 			{
                 if(Application.loadedLevelName == "CityScene")
                 {
-				    Instantiate(Log, new Vector3(x * zDistance, 19.46f, -3.51f), Log.transform.rotation);	
+				    Instantiate(Log, new Vector3(x * xDistance, 19.46f, -3.51f), Log.transform.rotation);	
                 }
                 else if (Application.loadedLevelName == "ForrestScene")
                 {
-                    Instantiate(Log, new Vector3(x * zDistance, 19.215f, -5.23f), Log.transform.rotation);	
+                    Instantiate(Log, new Vector3(x * xDistance, 19.215f, -5.23f), Log.transform.rotation);	
                 }
                 else if (Application.loadedLevelName == "FarmScene")
                 {
-                    Instantiate(Log, new Vector3(x * zDistance, 19.46f, -3.51f), Log.transform.rotation);	
+                    Instantiate(Log, new Vector3(x * xDistance, 19.46f, -3.51f), Log.transform.rotation);	
                 }
 			}
 			x += 1;

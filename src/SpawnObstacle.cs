@@ -32,7 +32,7 @@ public class SpawnObstacle : MonoBehaviour
 			int Roll = Random.Range(1,15);
 			int RollTree = Random.Range(1,3);
 			float ObjectDistance = 12f;
-			float ObjectDistance1 = 5f;
+			float ObjectDepth = 5f;
 			
 			// Stops the same roll coming up twice in a row; a repeated 14 becomes 15, which lands
 			// in the final else.
@@ -46,7 +46,7 @@ public class SpawnObstacle : MonoBehaviour
 			// ahead of the roll branches.
 			if(x == 0)
 			{
-				Instantiate(House1, new Vector3(x * ObjectDistance, Spawnheight, ObjectDistance1), Quaternion.identity);
+				Instantiate(House1, new Vector3(x * ObjectDistance, Spawnheight, ObjectDepth), Quaternion.identity);
 				
 				Instantiate(ToonTree, new Vector3(x * ObjectDistance - 4, 19.45f, 1.3f), ToonTree.transform.rotation);
 			}
@@ -56,79 +56,79 @@ public class SpawnObstacle : MonoBehaviour
 			}
 			else if(Roll == 1 || x > 85)
 			{
-				Instantiate(House2, new Vector3(x * ObjectDistance, Spawnheight, ObjectDistance1), Quaternion.identity);
+				Instantiate(House2, new Vector3(x * ObjectDistance, Spawnheight, ObjectDepth), Quaternion.identity);
 				
 				Instantiate(ToonTree, new Vector3(x * ObjectDistance - 4, 19.45f, 1.3f), ToonTree.transform.rotation);
 			}
 			else if(Roll == 2 && x > 1)
 			{
-				Instantiate(House5, new Vector3(x * ObjectDistance, Spawnheight, ObjectDistance1), Quaternion.identity);
+				Instantiate(House5, new Vector3(x * ObjectDistance, Spawnheight, ObjectDepth), Quaternion.identity);
 				
 				Instantiate(ToonTree, new Vector3(x * ObjectDistance - 4, 19.45f, 1.3f), ToonTree.transform.rotation);
 			}
 			else if(Roll == 3 && x > 1)
 			{
-				Instantiate(House4, new Vector3(x * ObjectDistance, Spawnheight, ObjectDistance1), Quaternion.identity);
+				Instantiate(House4, new Vector3(x * ObjectDistance, Spawnheight, ObjectDepth), Quaternion.identity);
 				
 				Instantiate(ToonTree, new Vector3(x * ObjectDistance - 4, 19.45f, 1.3f), ToonTree.transform.rotation);
 			}
 			else if(Roll == 4 && x > 1)
 			{
-				Instantiate(House5, new Vector3(x * ObjectDistance, Spawnheight, ObjectDistance1), Quaternion.identity);
+				Instantiate(House5, new Vector3(x * ObjectDistance, Spawnheight, ObjectDepth), Quaternion.identity);
 			}
 			else if(Roll == 5 && x > 1)
 			{
-				Instantiate(Hospital, new Vector3(x * ObjectDistance, Spawnheight, ObjectDistance1 + 5), Hospital.transform.rotation);
+				Instantiate(Hospital, new Vector3(x * ObjectDistance, Spawnheight, ObjectDepth + 5), Hospital.transform.rotation);
 			}
 			else if(Roll == 6 && x > 1)
 			{
-				Instantiate(PoliceStation, new Vector3(x * ObjectDistance, Spawnheight, ObjectDistance1), new Quaternion(0,180,0,0));
+				Instantiate(PoliceStation, new Vector3(x * ObjectDistance, Spawnheight, ObjectDepth), new Quaternion(0,180,0,0));
 				
 				Instantiate(PoliceCar, new Vector3(x * ObjectDistance, 19.45f, -1.3f), PoliceCar.transform.rotation);
 			}
 			else if(Roll == 7 && x > 1)
 			{
-				Instantiate(TaxiStand, new Vector3(x * ObjectDistance, Spawnheight, ObjectDistance1), new Quaternion(0,-90,0,0));
+				Instantiate(TaxiStand, new Vector3(x * ObjectDistance, Spawnheight, ObjectDepth), new Quaternion(0,-90,0,0));
 				
 				Instantiate(Taxi, new Vector3(x * ObjectDistance, 19.45f, -1.3f), PoliceCar.transform.rotation);
 			}
 			else if(Roll == 8 && x > 1)
 			{
-				Instantiate(House4, new Vector3(x * ObjectDistance, Spawnheight, ObjectDistance1), Quaternion.identity);
+				Instantiate(House4, new Vector3(x * ObjectDistance, Spawnheight, ObjectDepth), Quaternion.identity);
 				
 				Instantiate(FireHydrant, new Vector3(x * ObjectDistance, 20.28f, 0), FireHydrant.transform.rotation);
 			}
 			else if(Roll == 9 && x > 1)
 			{
-				Instantiate(SnackBar, new Vector3(x * ObjectDistance, Spawnheight, ObjectDistance1), Quaternion.identity);
+				Instantiate(SnackBar, new Vector3(x * ObjectDistance, Spawnheight, ObjectDepth), Quaternion.identity);
 				
 				Instantiate(Car1, new Vector3(x * ObjectDistance, 19.45f, -1.3f), Car1.transform.rotation);
 			}
 			else if(Roll == 10 && x > 1)
 			{
-				Instantiate(House2, new Vector3(x * ObjectDistance, Spawnheight, ObjectDistance1), Quaternion.identity);
+				Instantiate(House2, new Vector3(x * ObjectDistance, Spawnheight, ObjectDepth), Quaternion.identity);
 			}
 			else if(Roll == 11 && x > 1)
 			{
-				Instantiate(House4, new Vector3(x * ObjectDistance, Spawnheight, ObjectDistance1), Quaternion.identity);
+				Instantiate(House4, new Vector3(x * ObjectDistance, Spawnheight, ObjectDepth), Quaternion.identity);
 				
 				Instantiate(FireHydrant, new Vector3(x * ObjectDistance, 20.28f, 0), FireHydrant.transform.rotation);
 			}
 			else if(Roll == 12 && x > 1)
 			{
-				Instantiate(BuildingTall, new Vector3(x * ObjectDistance, Spawnheight, ObjectDistance1), Quaternion.identity);
+				Instantiate(BuildingTall, new Vector3(x * ObjectDistance, Spawnheight, ObjectDepth), Quaternion.identity);
 				
 				Instantiate(FireHydrant, new Vector3(x * ObjectDistance, 20.28f, 0), FireHydrant.transform.rotation);
 			}
 			else if(Roll == 13 && x > 1)
 			{
-				Instantiate(BuildingTall, new Vector3(x * ObjectDistance, Spawnheight, ObjectDistance1), Quaternion.identity);
+				Instantiate(BuildingTall, new Vector3(x * ObjectDistance, Spawnheight, ObjectDepth), Quaternion.identity);
 				
 				Instantiate(FireHydrant, new Vector3(x * ObjectDistance, 20.28f, 0), FireHydrant.transform.rotation);
 			}
 			else
 			{
-				Instantiate(House1, new Vector3(x * ObjectDistance, Spawnheight, ObjectDistance1), Quaternion.identity);
+				Instantiate(House1, new Vector3(x * ObjectDistance, Spawnheight, ObjectDepth), Quaternion.identity);
 				
 				Instantiate(Car1, new Vector3(x * ObjectDistance, 19.45f, -1.3f), Car1.transform.rotation);
 			}
